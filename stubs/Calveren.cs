@@ -13,7 +13,7 @@ namespace Calveren.Plugin
 
     public class CadObject
     {
-        public List<Point> Points = new List<Point>();
+        public List<Point> Points;
         public Dictionary<string, string> XData = new Dictionary<string, string>();
         public byte R, G, B;
     }
