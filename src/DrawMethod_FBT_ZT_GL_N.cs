@@ -28,7 +28,6 @@ namespace DrawMethod_FBT_ZT_GL_N//用导线槽+角钢做立柱型
 
             double dx8 = L1 - (GLL1 - GLL2) * Math.Tan(Math.PI / 2 - ang1);
 
-            double meta1 = P;
             //铰座柱定三维空间位置
             var x = d["x"];
             var y = d["y"];
@@ -41,19 +40,19 @@ namespace DrawMethod_FBT_ZT_GL_N//用导线槽+角钢做立柱型
 
             //通长轮廓坐标变量定义方式
             Calveren.Plugin.Point sloar0 = 
-                    new Calveren.Plugin.Point(-dx1, -(GLL2), -(dx1 * Math.Tan(meta1)));
+                    new Calveren.Plugin.Point(-dx1, -(GLL2), -(dx1 * Math.Tan(P)));
       
             Calveren.Plugin.Point sloar1 =
                     new Calveren.Plugin.Point(-dx1, -(GLL2),
-                    -(dx1 * Math.Tan(meta1)) - GLH / Math.Cos(meta1));
+                    -(dx1 * Math.Tan(P)) - GLH / Math.Cos(P));
           
             Calveren.Plugin.Point sloar2 =
                     new Calveren.Plugin.Point(-dx1+ L2 , -(GLL2),
-                    (-dx1 + L2) * Math.Tan(meta1) - GLH / Math.Cos(meta1));
+                    (-dx1 + L2) * Math.Tan(P) - GLH / Math.Cos(P));
            
             Calveren.Plugin.Point sloar3 =
                     new Calveren.Plugin.Point(-dx1+ L2, -(GLL2),
-                    (-dx1 + L2) * Math.Tan(meta1));
+                    (-dx1 + L2) * Math.Tan(P));
             
 
             Calveren.Plugin.Point[] points00 = new[] { sloar0, sloar1, sloar2, sloar3 };
@@ -61,16 +60,16 @@ namespace DrawMethod_FBT_ZT_GL_N//用导线槽+角钢做立柱型
 
             //另一个角钢外部通长轮廓坐标
             Calveren.Plugin.Point sloart0 =
-                    new Calveren.Plugin.Point(-dx8, GLL1 - GLL2, -(dx8 * Math.Tan(meta1)));
+                    new Calveren.Plugin.Point(-dx8, GLL1 - GLL2, -(dx8 * Math.Tan(P)));
             Calveren.Plugin.Point sloart1 =
                     new Calveren.Plugin.Point(-dx8, GLL1 - GLL2,
-                    -(dx8 * Math.Tan(meta1)) - GLH / Math.Cos(meta1));
+                    -(dx8 * Math.Tan(P)) - GLH / Math.Cos(P));
             Calveren.Plugin.Point sloart2 =
                     new Calveren.Plugin.Point(-dx8 + L2, GLL1 - GLL2,
-                    (-dx8 + L2) * Math.Tan(meta1) - GLH / Math.Cos(meta1));
+                    (-dx8 + L2) * Math.Tan(P) - GLH / Math.Cos(P));
             Calveren.Plugin.Point sloart3 =
                     new Calveren.Plugin.Point(-dx8+ L2, GLL1 - GLL2,
-                    (-dx8 + L2) * Math.Tan(meta1));
+                    (-dx8 + L2) * Math.Tan(P));
 
             Calveren.Plugin.Point[] points0 = new[] { sloart0, sloart1, sloart2, sloart3 };
 
